@@ -115,6 +115,9 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
         public Vector3 eulerAngles { get; set; }
+        public int childCount => children.Count;
+
+        public Transform GetChild(int index) => children[index];
 
         /// <summary>The parent's position plus the local one; parents are not rotated or scaled here.</summary>
         public Vector3 position
