@@ -128,7 +128,7 @@ namespace UnityEngine
                 {
                     var a = colliders[i];
                     var b = colliders[j];
-                    if (((Vector2)a.transform.position - (Vector2)b.transform.position).magnitude < a.radius + b.radius)
+                    if (((Vector2)(a.transform.position - b.transform.position)).magnitude < a.radius + b.radius)
                         now.Add((a, b));
                 }
             foreach (var pair in now)
