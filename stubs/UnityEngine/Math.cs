@@ -46,16 +46,11 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
     }
 
+    /// <summary>Only passed to Instantiate, which keeps no rotation.</summary>
     public struct Quaternion
     {
-        public float x, y, z, w;
-
         public Quaternion(float x, float y, float z, float w)
         {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
         }
 
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
