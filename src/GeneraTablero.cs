@@ -78,9 +78,8 @@ public class GeneraTablero : MonoBehaviour
     void generaSuelo() {
         for (i = 0; i < tilesX; i++) { //Columna i
             for (j = 0; j < tilesY; j++) { //Fila j
-                // Integer Random.Range excludes its max, so the last floor tile in the array is
-                // never picked.
-                maxRandom = Mathf.RoundToInt(Random.Range(0, tileSuelo.Length -1));
+                // Integer Random.Range excludes its max, so any floor tile can be picked.
+                maxRandom = Mathf.RoundToInt(Random.Range(0, tileSuelo.Length));
                 GameObject sueloTemp = Instantiate(tileSuelo[maxRandom], new Vector2(i * 0.32f, j * 0.32f), Quaternion.identity) as GameObject;
                 sueloTemp.transform.SetParent(GameObject.FindWithTag("Suelo").transform);
                 celdas[i, j] = string.Empty;

@@ -7,7 +7,7 @@ public class EnemyDeathTest
     [Fact]
     public void BelowZeroPointsTheDeathClipRemovesTheEnemyAndItsBloodGivesMana()
     {
-        Game.Start("scenario", 3);
+        Game.Start("scenario", 1);
         Game.Run(2);
         var player1 = Game.Get<Player1Controller>("Player1");
         Input.SetAxis("Horizontal2", 1);

@@ -8,7 +8,7 @@ public class HolesTest
     [InlineData("Player2", "H2A", "H2B")]
     public void AHoleCarriesItsPlayerToItsPairAndNobodyWhileItCools(string player, string top, string bottom)
     {
-        Game.Start("scenario", 72);
+        Game.Start("scenario", 70);
         Game.Run(1);
         var body = GameObject.FindWithTag(player);
 

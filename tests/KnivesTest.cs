@@ -7,7 +7,7 @@ public class KnivesTest
     [Fact]
     public void AKnifeFliesWhereItsPlayerFacedCostsAnEnemyThreePointsAndTheDividerRemovesIt()
     {
-        Game.Start("scenario", 3);
+        Game.Start("scenario", 1);
         Game.Run(2);
         var player1 = GameObject.FindWithTag("Player1").transform;
         var player2 = GameObject.FindWithTag("Player2").transform;

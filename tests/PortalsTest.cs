@@ -7,7 +7,7 @@ public class PortalsTest
     [Fact]
     public void PortalsSpinPutOutSkeletonsEveryThreeSecondsAndTwoKnivesTakeOne()
     {
-        Game.Start("scenario", 3);
+        Game.Start("scenario", 1);
         Game.Run(1);
         // Arranged: nobody dies, so the portals stay for the next skeletons.
         Game.Get<Player1Controller>("Player1").salud = 1000000;
