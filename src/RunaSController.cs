@@ -37,12 +37,12 @@ public class RunaSController : MonoBehaviour
         if (objeto.tag == "Player1" && objeto.gameObject.GetComponent<Player1Controller>().magia > 20)
             {
             GameObject.FindWithTag("Camera2").GetComponent<CameraShake>().Shake(1);
-            GameObject.FindWithTag("Camera2").transform.Rotate(0f, 0f, 180f);
+            // Stepping on it again while active leaves the camera turned and only resets the timer.
+            if (!encendida2)
+                GameObject.FindWithTag("Camera2").transform.Rotate(0f, 0f, 180f);
             GetComponent<Animator>().SetTrigger("encender");
             
             objeto.gameObject.GetComponent<Player1Controller>().magia -= 20;
-                // Stepping on it again while active flips the camera a second time and resets the
-                // timer.
                 inviertePantalla2 = tiempoJodido;
                 encendida2 = true;
             }

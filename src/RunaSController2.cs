@@ -36,11 +36,12 @@ public class RunaSController2 : MonoBehaviour
         if (objeto.tag == "Player2" && objeto.gameObject.GetComponent<Player2Controller>().magia > 20)
         {
             GameObject.FindWithTag("Camera1").GetComponent<CameraShake>().Shake(1);
-            GameObject.FindWithTag("Camera1").transform.Rotate(0f, 0f, 180f);
+            // A repeat trigger while active leaves the camera turned and restarts the timer.
+            if (!encendida1)
+                GameObject.FindWithTag("Camera1").transform.Rotate(0f, 0f, 180f);
             GetComponent<Animator>().SetTrigger("encender");
             
             objeto.gameObject.GetComponent<Player2Controller>().magia -= 20;
-            // A repeat trigger while active flips the camera back early and restarts the timer.
             inviertePantalla1 = tiempoJodido;
             encendida1 = true;
         }

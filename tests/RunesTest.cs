@@ -98,6 +98,22 @@ public class RunesTest
     }
 
     [Theory]
+    [InlineData("Player1", "RunaS", "Camera2")]
+    [InlineData("Player2", "RunaS2", "Camera1")]
+    public void RunaSTouchedAgainWhileActiveKeepsTheCameraTurnedThenTurnsItBack(string player, string rune, string otherCamera)
+    {
+        Use(player, rune, 50);
+        GameObject.FindWithTag(player).transform.position = Game.At(rune) - new Vector3(0.4f, 0, 0);
+        Game.Run(1);
+        Game.Walk(player, Game.At(rune));
+        Assert.Equal(10, Magia(player));
+        var camera = GameObject.FindWithTag(otherCamera).transform;
+        Assert.Equal(180f, camera.eulerAngles.z);
+        Game.Run(260);
+        Assert.Equal(0f, camera.eulerAngles.z);
+    }
+
+    [Theory]
     [InlineData("Player1", "RunaF", "Camera2")]
     [InlineData("Player1", "RunaN", "Camera2")]
     [InlineData("Player1", "RunaR", "Camera2")]
