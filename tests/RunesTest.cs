@@ -17,6 +17,12 @@ public class RunesTest
             Game.Get<Player1Controller>(player).magia = magia;
         else
             Game.Get<Player2Controller>(player).magia = magia;
+        StepOn(player, rune);
+    }
+
+    /// <summary>The player walks onto the rune from just beside it.</summary>
+    static void StepOn(string player, string rune)
+    {
         GameObject.FindWithTag(player).transform.position = Game.At(rune) - new Vector3(0.4f, 0, 0);
         Game.Walk(player, Game.At(rune));
     }
@@ -103,9 +109,7 @@ public class RunesTest
     public void RunaSTouchedAgainWhileActiveKeepsTheCameraTurnedThenTurnsItBack(string player, string rune, string otherCamera)
     {
         Use(player, rune, 50);
-        GameObject.FindWithTag(player).transform.position = Game.At(rune) - new Vector3(0.4f, 0, 0);
-        Game.Run(1);
-        Game.Walk(player, Game.At(rune));
+        StepOn(player, rune);
         Assert.Equal(10, Magia(player));
         var camera = GameObject.FindWithTag(otherCamera).transform;
         Assert.Equal(180f, camera.eulerAngles.z);
