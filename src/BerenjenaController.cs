@@ -126,6 +126,8 @@ public class BerenjenaController : MonoBehaviour
     }
 
     void OnDestroy(){
+        // Unloading the scene or quitting destroys the enemy too; no pixels are spawned then.
+        if (!gameObject.scene.isLoaded) return;
         // Integer Random.Range excludes the upper bound, giving 1 to 5 blood pixels.
         num = Mathf.RoundToInt(Random.Range(1,6));
         for (n=0; n<num; n++){

@@ -122,6 +122,8 @@ public class PlatanoController : MonoBehaviour {
     /// too.
     /// </summary>
     void OnDestroy() {
+        // Unloading the scene or quitting destroys the enemy too; no pixels are spawned then.
+        if (!this.gameObject.scene.isLoaded) return;
         // Integer Random.Range excludes its max, so this gives 1 to 5 pickups.
         num = Mathf.RoundToInt(Random.Range(1,6)); //cantidad aleatoria
         for (n = 0; n < num; n++)

@@ -108,6 +108,8 @@ public class brocoliController : MonoBehaviour {
 	/// least 5 entries.
 	/// </summary>
 	void OnDestroy(){
+		// Unloading the scene or quitting destroys the enemy too; no pixels are spawned then.
+		if(!this.gameObject.scene.isLoaded) return;
 		this.num = Mathf.RoundToInt(Random.Range(1,6));
 		this.n = 0;
 		while(n < this.num){

@@ -2,6 +2,7 @@
 // only the members that src/, example/ and tests/ call.
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -31,6 +32,9 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
+
+        /// <summary>The scene that holds the object: loaded while the object is live.</summary>
+        public Scene scene => new Scene { isLoaded = isLive };
 
         /// <summary>A new game object is live in the scene at once.</summary>
         public GameObject(string name)

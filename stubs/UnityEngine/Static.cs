@@ -68,4 +68,9 @@ namespace UnityEngine.SceneManagement
         /// <summary>The named scene replaces this one at the end of the frame.</summary>
         public static void LoadScene(string sceneName) => Engine.requestedScene = sceneName;
     }
+
+    public struct Scene
+    {
+        public bool isLoaded { get; internal set; }
+    }
 }
