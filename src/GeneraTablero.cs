@@ -45,17 +45,17 @@ public class GeneraTablero : MonoBehaviour
 
 
         //Spawn Portales
-        Instantiate(portalGO, new Vector3(Mathf.RoundToInt(Random.Range(0, tilesX / 2 - 1)), Mathf.RoundToInt(Random.Range(0, tilesY - 1)), 0) * 0.32f, Quaternion.identity);
-        // Integer Random.Range excludes its max, so with tilesX = 20 this picks columns 10 to 18
-        // and never the last one.
-        Instantiate(portalGO, new Vector3(Mathf.RoundToInt(Random.Range(tilesX / 2,tilesX - 1)), Mathf.RoundToInt(Random.Range(0, tilesY - 1)), 0) * 0.32f, Quaternion.identity);
+        // Left-half columns stop before tilesX / 2 - 1, where the enemies switch to chasing player two.
+        Instantiate(portalGO, new Vector3(Mathf.RoundToInt(Random.Range(0, tilesX / 2 - 1)), Mathf.RoundToInt(Random.Range(0, tilesY)), 0) * 0.32f, Quaternion.identity);
+        // Integer Random.Range excludes its max, so with tilesX = 20 this picks columns 10 to 19.
+        Instantiate(portalGO, new Vector3(Mathf.RoundToInt(Random.Range(tilesX / 2,tilesX)), Mathf.RoundToInt(Random.Range(0, tilesY)), 0) * 0.32f, Quaternion.identity);
 
         //Creacion huecos de runas
-        GameObject instaHueco = Instantiate(huecoGO, new Vector3(Mathf.RoundToInt(Random.Range(0, tilesX / 2 - 1)), Mathf.RoundToInt(Random.Range(0, tilesY - 1)), 0) * 0.32f, Quaternion.identity) as GameObject;
+        GameObject instaHueco = Instantiate(huecoGO, new Vector3(Mathf.RoundToInt(Random.Range(0, tilesX / 2 - 1)), Mathf.RoundToInt(Random.Range(0, tilesY)), 0) * 0.32f, Quaternion.identity) as GameObject;
         // The name identifies this rune hole as player one's side hole (H2A is the right-hand
         // one).
         instaHueco.name = "H1A";
-        GameObject instaHueco2 = Instantiate(huecoGO, new Vector3(Mathf.RoundToInt(Random.Range(tilesX / 2, tilesX - 1)), Mathf.RoundToInt(Random.Range(0, tilesY - 1)), 0) * 0.32f, Quaternion.identity) as GameObject;
+        GameObject instaHueco2 = Instantiate(huecoGO, new Vector3(Mathf.RoundToInt(Random.Range(tilesX / 2, tilesX)), Mathf.RoundToInt(Random.Range(0, tilesY)), 0) * 0.32f, Quaternion.identity) as GameObject;
         instaHueco2.name = "H2A";
 
     }
