@@ -32,11 +32,11 @@ public class GeneraSUB1 : MonoBehaviour
         generaParedes();
         // Hole goes into a column picked from the left half, shifted by -45; with tilesSUBX 100
         // the x range is -14.4 to 1.28.
-        float heyX = (Mathf.RoundToInt(Random.Range(0, tilesSUBX/2 ))-45)*0.32f;
-        float heyY = Mathf.RoundToInt(Random.Range(0, tilesSUBY))*0.32f;
-        var hey = Instantiate(huecoGO, new Vector3(heyX, heyY), Quaternion.identity) as GameObject;
+        float huecoX = (Mathf.RoundToInt(Random.Range(0, tilesSUBX/2 ))-45)*0.32f;
+        float huecoY = Mathf.RoundToInt(Random.Range(0, tilesSUBY))*0.32f;
+        var hueco = Instantiate(huecoGO, new Vector3(huecoX, huecoY), Quaternion.identity) as GameObject;
         // The hole is found by this name, so keep it unique.
-        hey.name = "H1B";
+        hueco.name = "H1B";
     }
 
     void Update()
@@ -56,10 +56,10 @@ public class GeneraSUB1 : MonoBehaviour
         // One to nine enemies per wave, since the integer upper bound is excluded.
         numEn = Random.Range(1, 10);
         for (m=0; m<numEn; m++){
-            float xP1 = (Mathf.RoundToInt(Random.Range(0, tilesSUBX/2 ))-45)*0.32f;
-            float yP1 = Mathf.RoundToInt(Random.Range(0, tilesSUBY))*0.32f;
+            float enemigoX = (Mathf.RoundToInt(Random.Range(0, tilesSUBX/2 ))-45)*0.32f;
+            float enemigoY = Mathf.RoundToInt(Random.Range(0, tilesSUBY))*0.32f;
             // enemigosSPW needs at least four prefabs; indices 0 to 3 are used.
-            Instantiate(enemigosSPW[Random.Range(0,4)], new Vector3(xP1, yP1), Quaternion.identity);
+            Instantiate(enemigosSPW[Random.Range(0,4)], new Vector3(enemigoX, enemigoY), Quaternion.identity);
         }
     }
 
