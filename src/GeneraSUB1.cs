@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GeneraSUB1 : MonoBehaviour
 {
-    int maxRandom, pobj, pant;
+    int indiceTile, pobj, pant;
     public int tilesSUBX, tilesSUBY, i, j;
     [SerializeField] public GameObject[] tileSUBSuelo = new GameObject[0];
     [SerializeField] public GameObject[] tileSUBObstaculo = new GameObject[0];
@@ -68,8 +68,8 @@ public class GeneraSUB1 : MonoBehaviour
             for (j=0; j<tilesSUBY; j++){
                 // Integer Random.Range excludes Length, so any floor tile can be chosen and the
                 // index stays in range.
-                maxRandom = Mathf.RoundToInt(Random.Range(0, tileSUBSuelo.Length));
-                tileTemp = Instantiate(tileSUBSuelo[maxRandom], new Vector2((i-50)*0.32f, j*0.32f), Quaternion.identity) as GameObject;
+                indiceTile = Mathf.RoundToInt(Random.Range(0, tileSUBSuelo.Length));
+                tileTemp = Instantiate(tileSUBSuelo[indiceTile], new Vector2((i-50)*0.32f, j*0.32f), Quaternion.identity) as GameObject;
                 tileTemp.transform.SetParent(GameObject.FindWithTag("SueloS1").transform);
                 // Every cell starts empty; the array must be sized in Start before this runs.
                 celdasSUB[i, j] = string.Empty;

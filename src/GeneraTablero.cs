@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GeneraTablero : MonoBehaviour
 {
-    int maxRandom;
+    int indiceTile;
     int pobj;
     int pant;
     public int tilesX;
@@ -79,8 +79,8 @@ public class GeneraTablero : MonoBehaviour
         for (i = 0; i < tilesX; i++) { //Columna i
             for (j = 0; j < tilesY; j++) { //Fila j
                 // Integer Random.Range excludes its max, so any floor tile can be picked.
-                maxRandom = Mathf.RoundToInt(Random.Range(0, tileSuelo.Length));
-                GameObject sueloTemp = Instantiate(tileSuelo[maxRandom], new Vector2(i * 0.32f, j * 0.32f), Quaternion.identity) as GameObject;
+                indiceTile = Mathf.RoundToInt(Random.Range(0, tileSuelo.Length));
+                GameObject sueloTemp = Instantiate(tileSuelo[indiceTile], new Vector2(i * 0.32f, j * 0.32f), Quaternion.identity) as GameObject;
                 sueloTemp.transform.SetParent(GameObject.FindWithTag("Suelo").transform);
                 celdas[i, j] = string.Empty;
             }
@@ -156,8 +156,8 @@ public class GeneraTablero : MonoBehaviour
                 {
                     // Integer Random.Range excludes its max, so every obstacle prefab can be
                     // picked.
-                    maxRandom = Mathf.RoundToInt(Random.Range(0, tileObstaculo.Length));
-                    tileTemp = Instantiate(tileObstaculo[maxRandom], new Vector2(i * .32f, j * .32f), Quaternion.identity) as GameObject;
+                    indiceTile = Mathf.RoundToInt(Random.Range(0, tileObstaculo.Length));
+                    tileTemp = Instantiate(tileObstaculo[indiceTile], new Vector2(i * .32f, j * .32f), Quaternion.identity) as GameObject;
                     tileTemp.transform.SetParent(GameObject.FindWithTag("Obstaculo").transform);
                     celdas[i, j] = "obstaculo";
                 }
