@@ -53,7 +53,7 @@ public class BerenjenaController : MonoBehaviour
         direccion = direction.normalized;
         GetComponent<Animator>().SetBool("movimiento", true);
 
-        // listo is set here but never read in the shown code.
+        // listo is set here but never read.
         listo = true;
     }
 
@@ -144,7 +144,7 @@ public class BerenjenaController : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by name, likely an animation event at the end of the death clip.
+    /// Called by name from the animation event at the end of the death clip.
     /// </summary>
     void muereBerenjena(){
         Destroy(gameObject);

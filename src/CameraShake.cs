@@ -38,8 +38,7 @@ public class CameraShake : MonoBehaviour {
 
 	public void Shake(float amount){
 		if (shake <= 0) {
-			// cameraPos is recorded only when no shake is running, and is not read in the shown
-			// code.
+			// cameraPos is recorded only when no shake is running, and is never read.
 			cameraPos = camera.transform.position;
 		}
 

@@ -28,7 +28,7 @@ public class brocoliController : MonoBehaviour {
 	}
 	
 	void Update () {
-		// Death starts only below zero health; muereBrocoli, presumably an animation event,
+		// Death starts only below zero health; muereBrocoli, the death clip's animation event,
 		// destroys the object.
 		if (this.ptosVida < 0) {
 			this.GetComponent<Animator> ().SetTrigger ("muerte");
